@@ -1,0 +1,12 @@
+namespace CalneFen
+{
+    /// <summary>
+    /// Where the local player stands relative to a cash table.
+    /// </summary>
+    public enum CashPlayerStatus
+    {
+        NotOnTable,
+        Seated,
+        WaitingInQueue
+    }
+}

@@ -1,0 +1,15 @@
+namespace CalneFen
+{
+    /// <summary>
+    /// Order sets the underlying values, so append new members only.
+    /// </summary>
+    public enum ClientTypeEnet
+    {
+        CLIENTDL,
+        CLIENTJAVA,
+        UNKNOWN,
+        IOS,
+        ANDROID,
+        WINPHONE
+    }
+}

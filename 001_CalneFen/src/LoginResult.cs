@@ -1,0 +1,10 @@
+namespace CalneFen
+{
+    public enum LoginResult
+    {
+        /// <summary>
+        /// Has only one member, numbered 0.
+        /// </summary>
+        Successfull
+    }
+}

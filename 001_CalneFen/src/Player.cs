@@ -1,0 +1,7 @@
+namespace CalneFen
+{
+    public class Player
+    {
+        public int ID { get; set; }
+    }
+}
