@@ -180,10 +180,19 @@ namespace CalneFen
             {
                 var state = (StateObject)ar.AsyncState;
 
-                if (_isUpgraded)
-                    _upgradedClient.EndRead(ar);
-                else
-                    _tcpClient.Client.EndReceive(ar);
+                var read = _isUpgraded ? _upgradedClient.EndRead(ar) : _tcpClient.Client.EndReceive(ar);
+
+                // A read may bring less than it asked for (TLS gives one record at a time): read on
+                // until the buffer is full, unless the end record came.
+                state.Count += read;
+                if (read > 0 && state.Count < state.Buffer.Length && !(state.ProcessHeader && state.Buffer[0] == 0x07))
+                {
+                    if (_isUpgraded)
+                        _upgradedClient.BeginRead(state.Buffer, state.Count, state.Buffer.Length - state.Count, ReadCallback, state);
+                    else
+                        _tcpClient.Client.BeginReceive(state.Buffer, state.Count, state.Buffer.Length - state.Count, SocketFlags.None, ReadCallback, state);
+                    return;
+                }
 
                 if (state.ProcessHeader)
                 {
@@ -331,10 +340,12 @@ namespace CalneFen
             public byte[] Buffer { get; private set; }
             public List<byte> FullMessage { get; set; }
             public bool ProcessHeader { get; set; }
+            public int Count { get; set; }
 
             public void PrepareBuffer(int size)
             {
                 Buffer = new byte[size];
+                Count = 0;
             }
         }
         private class ReceivedMessageSize

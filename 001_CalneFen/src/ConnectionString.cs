@@ -2,9 +2,12 @@ namespace CalneFen
 {
   public static class ConnectionString
   {
-    public const string EnetUrl = "net.tcp://pkrmblsecure.example/LobbyService.svc";
-    public const string EnetIp = "pkrmblsecure.example";
-    public const int EnetPort = 8085;
+    /// <summary>
+    /// The lobby server's address; the hosting app may set these before it starts the service.
+    /// </summary>
+    public static string EnetUrl = "net.tcp://pkrmblsecure.example/LobbyService.svc";
+    public static string EnetIp = "pkrmblsecure.example";
+    public static int EnetPort = 8085;
     public const string WwwUrl = "www";
         /// <summary>
         /// These fragments join into a JSON envelope: Header + target + Action + action + Body +

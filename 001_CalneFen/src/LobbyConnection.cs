@@ -15,8 +15,8 @@ namespace CalneFen
 
         protected Dictionary<String, MessageProcessorBase> Processors { get; set; } = new Dictionary<string, MessageProcessorBase>();
 
-        string ipAddress = "lobby.example";
-        int port = 8085;
+        string ipAddress = ConnectionString.EnetIp;
+        int port = ConnectionString.EnetPort;
 
         public void StartConnection()
         {
@@ -82,7 +82,7 @@ namespace CalneFen
         public void SendMessage(string action, string mbody)
         {
             string msg = string.Format(@"{{ Header : {{ ""To"": ""{0}"", ""Action"": ""{1}"", ""MessageId"" : ""12345""}} , Body : {{ {2} }} }} ",
-                                                "net.tcp://lobby.example/LobbyService.svc", action, mbody);
+                                                ConnectionString.EnetUrl, action, mbody);
 
             if (!IsDisconnecting)
                 _connectionClient?.SendEnvelopeMessage(msg);

@@ -9,6 +9,8 @@ namespace CalneFen
     [DataContract(Namespace = "http://services.lobbyhost.example/lobby/")]
     public class LoginMgResult
     {
+        public const int RESULT_OK = (int)LoginResult.Successfull;
+
         [DataMember]
         public int result;
 

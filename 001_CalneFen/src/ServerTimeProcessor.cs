@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace CalneFen
 {
@@ -18,7 +19,9 @@ namespace CalneFen
 
         protected override void ProcessInternal(List<Object> message)
         {
-
+            var args = new ServerTimeEventArgs();
+            args.lobbyInfoEnet = message.OfType<LobbyInfoEnet>().First();
+            _serverTimeArgs?.Invoke(this, args);
         }
     }
 }

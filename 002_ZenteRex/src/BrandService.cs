@@ -3,10 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Net;
+using Newtonsoft.Json;
 
 namespace ZenteRex
 {
-    public partial class BrandService
+    public partial class BrandService : IBrandService
     {
 
         private Dictionary<string,SampleBrand> dictionary;
@@ -17,6 +18,16 @@ namespace ZenteRex
         public string[] GetSiteCodeArrayList()
         {
             return GetSiteCodeList().Select(z => CleanUrl(z.Value.Url)).ToArray();
+        }
+
+        /// <summary>
+        /// Reads the brand list from MembershipUrl.Brand once and keeps it.
+        /// </summary>
+        public Dictionary<string, SampleBrand> GetSiteCodeList()
+        {
+            if (dictionary == null)
+                dictionary = JsonConvert.DeserializeObject<Dictionary<string, SampleBrand>>(GetBrandListFromUrl(MembershipUrl.Brand));
+            return dictionary;
         }
 
         private string CleanUrl(string url)

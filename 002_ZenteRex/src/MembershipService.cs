@@ -13,7 +13,7 @@ namespace ZenteRex
     /// Client for the membership web service. One OAuth token is reused until it expires, so keep a
     /// single instance so the cache holds.
     /// </summary>
-    public class MembershipService
+    public class MembershipService : IMembershipService
     {
         private const string culture = "it-IT";
 
@@ -48,7 +48,7 @@ namespace ZenteRex
             try
             {
                 string userDataJSon = JsonConvert.SerializeObject(userData);
-                string ssnJsonRes = SendPost(@"https://staging-www.membership.example/MembershipSecure.svc/GetSSNState", userDataJSon, out errorMessage);
+                string ssnJsonRes = SendPost(MembershipUrl.GetSSNState, userDataJSon, out errorMessage);
 
                 if (!String.IsNullOrEmpty(errorMessage))
                     return new SsnResultData() { errorMessage = errorMessage };
@@ -90,7 +90,7 @@ namespace ZenteRex
                 Dictionary<string, string> toSend = new Dictionary<string, string>();
                 toSend.Add("username", username);
                 string ssnJson = JsonConvert.SerializeObject(toSend);
-                string ssnJsonRes = SendPost(@"https://staging-www.membership.example/MembershipSecure.svc/UsernameExists", ssnJson, out errorMessage);
+                string ssnJsonRes = SendPost(MembershipUrl.UsernameExists, ssnJson, out errorMessage);
 
                 if (!string.IsNullOrEmpty(errorMessage))
                     return true; //we can't continue if we can't get further
@@ -120,7 +120,7 @@ namespace ZenteRex
                 Dictionary<string, string> toSend = new Dictionary<string, string>();
                 toSend.Add("nickname", nickname);
                 string ssnJson = JsonConvert.SerializeObject(toSend);
-                string ssnJsonRes = SendPost(@"https://staging-www.membership.example/MembershipSecure.svc/NicknameExists", ssnJson, out errorMessage);
+                string ssnJsonRes = SendPost(MembershipUrl.NicknameExists, ssnJson, out errorMessage);
 
                 if (!string.IsNullOrEmpty(errorMessage))
                     return true; //we can't continue if we can't get further
@@ -152,7 +152,7 @@ namespace ZenteRex
                 // "null" is changed as well.
                 inputDataJson = inputDataJson.Replace("null", "\"\"");
 
-                string jsonRes = SendPost(@"https://staging-www.membership.example/MembershipSecure.svc/CreateAccount", inputDataJson, out errorMessage);
+                string jsonRes = SendPost(MembershipUrl.CreateAccount, inputDataJson, out errorMessage);
 
                 if (!string.IsNullOrEmpty(errorMessage))
                     return null;//we can't continue if we can't get further
@@ -192,7 +192,7 @@ namespace ZenteRex
                 toSend.Add("culture", culture);
                 toSend.Add("type", type.ToString());
                 string ssnJson = JsonConvert.SerializeObject(toSend);
-                string ssnJsonRes = SendPost(@"https://staging-www.membership.example/MembershipSecure.svc/GetProvinces", ssnJson, out errorMessage);
+                string ssnJsonRes = SendPost(MembershipUrl.GetProvinces, ssnJson, out errorMessage);
 
                 if (!string.IsNullOrEmpty(errorMessage))
                     return null; //we can't continue if we can't get further
@@ -225,7 +225,7 @@ namespace ZenteRex
                 toSend.Add("culture", culture);
                 toSend.Add("type", type.ToString());
                 string ssnJson = JsonConvert.SerializeObject(toSend);
-                string ssnJsonRes = SendPost(@"https://staging-www.membership.example/MembershipSecure.svc/GetCities", ssnJson, out errorMessage);
+                string ssnJsonRes = SendPost(MembershipUrl.GetCities, ssnJson, out errorMessage);
 
                 if (!string.IsNullOrEmpty(errorMessage))
                     return null; //we can't continue if we can't get further
@@ -261,9 +261,9 @@ namespace ZenteRex
                     postVars.Add("grant_type", "client_credentials");
                     postVars.Add("client_id", ClientId);
                     postVars.Add("client_secret", "");
-                    postVars.Add("scope", "http://staging-www.membership.example/MembershipSecure.svc");
+                    postVars.Add("scope", MembershipUrl.MembershipSecure);
 
-                    var response = client.UploadValues("https://staging-sts.tokenissuer.example/OAuth.svc", "POST", postVars);
+                    var response = client.UploadValues(MembershipUrl.OAuth, "POST", postVars);
                     // The "OAuth " prefix makes the stored string the Authorization header value;
                     // Substring(6) strips it again to parse the JSON.
                     var responseString = string.Format("OAuth {0}", Encoding.UTF8.GetString(response));

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Newtonsoft.Json;
 
 namespace ZenteRex
 {
@@ -320,7 +321,7 @@ namespace ZenteRex
         
         public String ToJson()
         {
-            return "";
+            return JsonConvert.SerializeObject(this);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using ZenteRex.Enum;
-using Android.Database.Sqlite;
 
 namespace ZenteRex
 {

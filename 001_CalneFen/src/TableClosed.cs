@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.Serialization;
+namespace CalneFen
+{
+    [Serializable]
+    [DataContract(Namespace = "http://services.pokerhub.example/poker/contracts")]
+    public class TableClosed
+    {
+        [DataMember(Name = "tableId")]
+        public int tableId;
+        [DataMember(Name = "reason")]
+        public int reason;
+    }
+}
