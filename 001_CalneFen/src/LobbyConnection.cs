@@ -84,7 +84,8 @@ namespace CalneFen
             string msg = string.Format(@"{{ Header : {{ ""To"": ""{0}"", ""Action"": ""{1}"", ""MessageId"" : ""12345""}} , Body : {{ {2} }} }} ",
                                                 ConnectionString.EnetUrl, action, mbody);
 
-            if (!IsDisconnecting)
+            // Dispose is what a disconnect sends, so it goes out while the connection is disconnecting.
+            if (!IsDisconnecting || action == LobbyConstants.DISPOSE)
                 _connectionClient?.SendEnvelopeMessage(msg);
         }
         public bool IsConnected()
