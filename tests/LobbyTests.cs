@@ -28,6 +28,19 @@ namespace Tests
         }
 
         [Fact]
+        public void RequestsSentFromSeveralThreadsAtOnceAllReachTheServer()
+        {
+            LogIn();
+            Parallel.For(0, 8, new ParallelOptions { MaxDegreeOfParallelism = 8 }, _ =>
+            {
+                for (var i = 0; i < 40; i++)
+                    lobby.SetAvatar(1, 2);
+            });
+
+            Until(() => server.Requests.Count(r => r.Action == "SetAvatar") == 320);
+        }
+
+        [Fact]
         public void ARefusedLoginStartsNothing()
         {
             Answer("Login", "LoginResponse", new { result = 1 });

@@ -150,10 +150,13 @@ namespace CalneFen
         {
             try
             {
-                if (_isUpgraded)
-                    _upgradedClient.Write(buffer);
-                else
-                    _tcpClient.Client.Send(buffer, 0, buffer.Length, SocketFlags.None);
+                lock (objLock)
+                {
+                    if (_isUpgraded)
+                        _upgradedClient.Write(buffer);
+                    else
+                        _tcpClient.Client.Send(buffer, 0, buffer.Length, SocketFlags.None);
+                }
             }
             catch (Exception exc)
             {
