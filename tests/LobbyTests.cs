@@ -193,6 +193,16 @@ namespace Tests
         }
 
         [Fact]
+        public void TheServerDroppingTheConnectionRaisesARestart()
+        {
+            var restart = Capture<string>(h => lobby.RestartAction += h);
+            LogIn();
+
+            server.Dispose();
+            Until(() => { lobby.Ping(); return restart.Count > 0; }, 5);
+        }
+
+        [Fact]
         public async Task ReconnectClientSendsDisposeAndLogsInAgain()
         {
             LogIn();

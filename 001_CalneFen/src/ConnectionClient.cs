@@ -184,11 +184,14 @@ namespace CalneFen
                 var state = (StateObject)ar.AsyncState;
 
                 var read = _isUpgraded ? _upgradedClient.EndRead(ar) : _tcpClient.Client.EndReceive(ar);
+                // Nothing read means the server closed the connection.
+                if (read == 0)
+                    throw new System.IO.EndOfStreamException("Connection closed by the server");
 
                 // A read may bring less than it asked for (TLS gives one record at a time): read on
                 // until the buffer is full, unless the end record came.
                 state.Count += read;
-                if (read > 0 && state.Count < state.Buffer.Length && !(state.ProcessHeader && state.Buffer[0] == 0x07))
+                if (state.Count < state.Buffer.Length && !(state.ProcessHeader && state.Buffer[0] == 0x07))
                 {
                     if (_isUpgraded)
                         _upgradedClient.BeginRead(state.Buffer, state.Count, state.Buffer.Length - state.Count, ReadCallback, state);
@@ -246,6 +249,9 @@ namespace CalneFen
             catch (Exception exc)
             {
                 Android.Util.Log.Error(CLASSNAME, "ConnectionHelper.ReadCallback: " + exc.Message);
+                // The read loop ends here, so the connection is down.
+                IsConnected = false;
+                OnDisconnected(new EventArgs());
             }
         }
 
@@ -323,6 +329,8 @@ namespace CalneFen
             try
             {
                 Disconnect();
+                _upgradedClient?.Dispose();
+                _tcpClient?.Close();
                 _tcpClient = null;
                 _upgradedClient = null;
             }
