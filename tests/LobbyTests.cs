@@ -41,6 +41,27 @@ namespace Tests
         }
 
         [Fact]
+        public void AStickyRestartWithNoIntentDoesNotCrash()
+        {
+            lobby.OnStartCommand(null, 0, 1);
+
+            Request("Login");
+        }
+
+        [Fact]
+        public void ASecondStartCommandHandlesEachMessageOnce()
+        {
+            var pong = Capture<string>(h => lobby.PongAction += h);
+            LogIn();
+            Start();
+
+            lobby.Ping();
+            Until(() => pong.Count > 0);
+            Thread.Sleep(300);
+            Assert.Single(pong);
+        }
+
+        [Fact]
         public void ARefusedLoginStartsNothing()
         {
             Answer("Login", "LoginResponse", new { result = 1 });
@@ -93,6 +114,17 @@ namespace Tests
             Assert.Equal(new[] { "Roma 2", "Napoli", "Bari" }, cash[1].Select(t => t.Name));
             lobby.GetPlayerCashTablesFast(0);
             Until(() => server.Requests.Any(r => r.Action == "GetPlayerCashTablesFast" && (string)r.Body["groupLastUpdate"] == "1002"));
+        }
+
+        [Fact]
+        public void AnAfternoonServerTimeStillPublishesTheList()
+        {
+            server.Answers.Remove("GetPlayerCashTablesFast");
+            var cash = Capture<List<CashTable>>(h => lobby.CashTableAction += h);
+            LogIn();
+
+            server.Push("AllTablesReceivedEvents", new { groupType = 0, serverDateTime = "2026-12-14 15:30:00 " });
+            Until(() => cash.Count == 1);
         }
 
         [Fact]
@@ -211,6 +243,21 @@ namespace Tests
 
             Request("Dispose");
             Until(() => server.Requests.Count(r => r.Action == "Login") == 2);
+        }
+
+        [Fact]
+        public async Task ASecondReconnectDuringTheFirstIsIgnored()
+        {
+            LogIn();
+
+            var first = lobby.ReconnectClient("first");
+            await Task.Delay(300);
+            await lobby.ReconnectClient("second");
+            await first;
+
+            Until(() => server.Requests.Count(r => r.Action == "Login") == 2);
+            Thread.Sleep(1000);
+            Assert.Equal(2, server.Requests.Count(r => r.Action == "Login"));
         }
 
         [Fact]

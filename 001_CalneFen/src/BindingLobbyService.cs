@@ -16,6 +16,8 @@ namespace CalneFen
         public bool useSpinGo;
         private LobbyConnection _lobbyConnection;
         private TablePlayersEnet registeredPlayers;
+        // Guards registeredPlayers between the pages that arrive and the timer that delivers them.
+        private readonly object registeredPlayersLock = new object();
 
         private LobbyServiceBinder binder;
 
@@ -31,6 +33,7 @@ namespace CalneFen
         private System.Threading.Timer _timerTourTable;
         private System.Threading.Timer _timerSpinTable;
         private System.Threading.Timer _timerPing;
+        private System.Threading.Timer _timerRegisteredPlayers;
         private System.Collections.Generic.Dictionary<String, System.Threading.Timer> _timerTable;
         private DateTime dateLastUpdate;
         private DateTime dateLastUpdateReceived;
@@ -219,11 +222,11 @@ namespace CalneFen
             if (_lobbyConnection != null && !_lobbyConnection.IsConnected())
             {
                 StartCountDown();
-                username = intent.GetStringExtra("username");
-                siteCode = intent.GetStringExtra("siteCode");
-                concessionId = intent.GetStringExtra("concessionId");
-                VersionName = intent.GetStringExtra("versionName");
-                isFastLogin = intent.GetBooleanExtra("MyFastLogin", false);
+                username = intent?.GetStringExtra("username");
+                siteCode = intent?.GetStringExtra("siteCode");
+                concessionId = intent?.GetStringExtra("concessionId");
+                VersionName = intent?.GetStringExtra("versionName");
+                isFastLogin = intent?.GetBooleanExtra("MyFastLogin", false) ?? false;
                 // The connect and login run on a background task so that OnStartCommand returns at
                 // once.
                 taskConnection = new Task(() =>
@@ -327,10 +330,10 @@ namespace CalneFen
                 Username = username,
                 ClientType = 4
             };
-            Login(request);
-            // Clears the disconnecting flag that ReconnectClient sets. Until this runs,
-            // CheckConnection returns early.
+            // Clears the disconnecting flag that ReconnectClient sets, so that the login goes out.
+            // Until this runs, CheckConnection returns early.
             SetDisconnecting(false);
+            Login(request);
         }
         public void StopConnection()
         {
@@ -523,7 +526,9 @@ namespace CalneFen
             // fresh connection raise RestartAction again.
             stopRestartAction = false;
             // This must run after every new LobbyConnection is created, because StopConnection
-            // replaces the instance and detaches the handler.
+            // replaces the instance and detaches the handler. It is detached first, so a start
+            // command on the same connection does not attach it twice.
+            _lobbyConnection.ProcessReceived -= _lobbyConnection_ProcessReceived;
             _lobbyConnection.ProcessReceived += _lobbyConnection_ProcessReceived;
         }
         // Every received message, handled or not, counts as activity for the staleness check in
@@ -598,7 +603,7 @@ namespace CalneFen
                     case LobbyConstants.ALL_TABLES_RECEIVED_EVENTS:
                         var allTables = Newtonsoft.Json.JsonConvert.DeserializeObject<LobbyInfoEnet>(body, new Newtonsoft.Json.JsonConverter[] {
                             new Newtonsoft.Json.Converters.IsoDateTimeConverter() {
-                                DateTimeFormat = "yyyy-MM-dd hh:mm:ss "
+                                DateTimeFormat = "yyyy-MM-dd HH:mm:ss "
                             }});
                         // When AllTablesReceived returns true, the cash list is published.
                         // Otherwise the tour list is published, and SpinTableAction fires only
@@ -699,13 +704,16 @@ namespace CalneFen
                         // Registered players arrive in pages. The header fields are overwritten
                         // with each page and the players are appended, so registeredPlayers builds
                         // up across the pages.
-                        registeredPlayers.DealerPosition = tplayersReg.DealerPosition;
-                        registeredPlayers.IsLast = tplayersReg.IsLast;
-                        registeredPlayers.LastPlayerId = tplayersReg.LastPlayerId;
-                        registeredPlayers.TableId = tplayersReg.TableId;
-                        registeredPlayers.TourId = tplayersReg.TourId;
-                        registeredPlayers.TourIndex = tplayersReg.TourIndex;
-                        registeredPlayers.Players.AddRange(tplayersReg.Players);
+                        lock (registeredPlayersLock)
+                        {
+                            registeredPlayers.DealerPosition = tplayersReg.DealerPosition;
+                            registeredPlayers.IsLast = tplayersReg.IsLast;
+                            registeredPlayers.LastPlayerId = tplayersReg.LastPlayerId;
+                            registeredPlayers.TableId = tplayersReg.TableId;
+                            registeredPlayers.TourId = tplayersReg.TourId;
+                            registeredPlayers.TourIndex = tplayersReg.TourIndex;
+                            registeredPlayers.Players.AddRange(tplayersReg.Players);
+                        }
                         // Only the first page after RequestTournamentRegisteredPlayerList arms the
                         // timer. Later pages just add to the same batch.
                         if (!isRequestTournamentRegisteredPlayerList)
@@ -713,8 +721,9 @@ namespace CalneFen
                         isRequestTournamentRegisteredPlayerList = false;
                         // A one-shot timer, since a period of -1 means it does not repeat. It
                         // fires 500 ms after the first page, so pages that arrive within that time
-                        // are delivered together.
-                        var t = new System.Threading.Timer(HandlerTournamentRegisteredPlayers, null, 500, -1);
+                        // are delivered together. The field keeps it alive until it fires.
+                        _timerRegisteredPlayers?.Dispose();
+                        _timerRegisteredPlayers = new System.Threading.Timer(HandlerTournamentRegisteredPlayers, null, 500, -1);
                         break;
                     case LobbyConstants.TOURNAMENT_TABLES:
                         var tournamentTablesEnet = Newtonsoft.Json.JsonConvert.DeserializeObject<TourTablesEnet>(LobbyParser.RemoveGraph(body));
@@ -967,13 +976,16 @@ namespace CalneFen
             try
             {
 
-                // A null check on the batch before it is delivered.
-                if (registeredPlayers == null)
-                    return;
-                TournamentRegisteredPlayersAction?.Invoke(registeredPlayers);
-                // A fresh object replaces the delivered batch. The subscriber keeps the list it
-                // was given, and the next request starts out empty.
-                registeredPlayers = new TablePlayersEnet();
+                lock (registeredPlayersLock)
+                {
+                    // A null check on the batch before it is delivered.
+                    if (registeredPlayers == null)
+                        return;
+                    TournamentRegisteredPlayersAction?.Invoke(registeredPlayers);
+                    // A fresh object replaces the delivered batch. The subscriber keeps the list it
+                    // was given, and the next request starts out empty.
+                    registeredPlayers = new TablePlayersEnet();
+                }
             }
             catch (Exception ex)
             {
@@ -1517,6 +1529,9 @@ namespace CalneFen
                 // and skip the restart check.
                 SetDisconnecting(true);
                 Disconnect();
+                // Disconnect replaced the connection, so the flag is set again on the new one and
+                // holds until StartConnection clears it.
+                SetDisconnecting(true);
                 // Waits 1.5 s between the teardown and the new connect.
                 await Task.Delay(1500);
                 StartReconnect();
