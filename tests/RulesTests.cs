@@ -44,6 +44,14 @@ namespace Tests
         }
 
         [Fact]
+        public void TablesAreEqualByIdOnly()
+        {
+            Assert.False(Table("1", "Roma").Equals("1"));
+            Assert.False(Table(null, "Roma").Equals(Table("1", "Roma")));
+            Assert.Single(new HashSet<CashTable> { Table("1", "Roma"), Table("1", "Roma 2") });
+        }
+
+        [Fact]
         public void SeatedIsTrueOnlyWhileATableOfTheListsIsSeated()
         {
             var processor = new TableProcessor();
@@ -91,6 +99,20 @@ namespace Tests
 
             Assert.Equal(300, processor.userDetails.balanceMoney);
             Assert.Equal(40, processor.userDetails.stackPlay);
+        }
+
+        [Fact]
+        public void UserDetailsShowNoPassword()
+        {
+            Assert.DoesNotContain("segreta", new UserDetails { name = "mario", password = "segreta" }.ToString());
+        }
+
+        [Fact]
+        public void AddVarTakesThePropertysValue()
+        {
+            var request = new Dictionary<string, string>();
+            request.AddVar(new { tableId = "101" });
+            Assert.Equal("\"tableId\":\"101\"", request.Serialize());
         }
 
         [Fact]

@@ -475,12 +475,12 @@ namespace CalneFen
 	    
 	    public override bool Equals(object obj)
 	    {
-	        CashTable other = (CashTable)obj;
+	        CashTable other = obj as CashTable;
 
 		    if(other == null)
 			    return false;
 
-	        if (this.ID.Equals(other.ID))
+	        if (string.Equals(this.ID, other.ID))
                 return true;
 
 	        return false;
@@ -488,7 +488,7 @@ namespace CalneFen
 	    
 	    public override int GetHashCode()
 	    {
-	        return base.GetHashCode();
+	        return ID?.GetHashCode() ?? 0;
 	    }
 	}
 }

@@ -53,7 +53,7 @@ namespace CalneFen
         {
             var prop = typeof(T).GetProperties()[0];
             var propertyName = prop.Name;
-            dic.Add(propertyName, item.ToString());
+            dic.Add(propertyName, prop.GetValue(item)?.ToString());
         }
         public static String ToDescription(this CashGameType val)
         {

@@ -82,7 +82,7 @@ namespace CalneFen
 
         public override string ToString()
         {
-            return string.Format(@"[UserDetails: name={0}, password={1}, balanceMoney={2}, balancePlay={3}, balanceBonus={4}, stackMoney={5}, stackPlay={6}, stackBonus={7}, userId={8}, avatar1={9}, avatar2={10}, displayName={11}, accountBanned={12}, mustChangePassword={13}, allowMoneyTransfer={14}, personalAdvertising={15}, advertId={16}, moneySign={17}, admin={18}, skinId={19}, lastLogin={20}, veloxEnabled={21}]", name, password, balanceMoney, balancePlay, balanceBonus, stackMoney, stackPlay, stackBonus, userId, avatar1, avatar2, displayName, accountBanned, mustChangePassword, allowMoneyTransfer, personalAdvertising, advertId, moneySign, admin, skinId, lastLogin, veloxEnabled);
+            return string.Format(@"[UserDetails: name={0}, balanceMoney={1}, balancePlay={2}, balanceBonus={3}, stackMoney={4}, stackPlay={5}, stackBonus={6}, userId={7}, avatar1={8}, avatar2={9}, displayName={10}, accountBanned={11}, mustChangePassword={12}, allowMoneyTransfer={13}, personalAdvertising={14}, advertId={15}, moneySign={16}, admin={17}, skinId={18}, lastLogin={19}, veloxEnabled={20}]", name, balanceMoney, balancePlay, balanceBonus, stackMoney, stackPlay, stackBonus, userId, avatar1, avatar2, displayName, accountBanned, mustChangePassword, allowMoneyTransfer, personalAdvertising, advertId, moneySign, admin, skinId, lastLogin, veloxEnabled);
         }
 
     }
