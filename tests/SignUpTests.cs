@@ -104,12 +104,14 @@ namespace Tests
         public void AnAccountIsCreatedOnceForAUsername()
         {
             var player = SignUpRulesTests.CompletePlayer();
+            player.Nickname = "Niccolò";
             Assert.True(player.DataComplete());
 
             var membership = new MembershipService();
             string error;
             Assert.Equal(CreateAccountStatus.Ok, membership.CreateAccountWS(new InputParametersAccount { player = player }, out error).Status);
-            Assert.True(membership.NicknameExists("Giulia", out error));
+            Assert.True(membership.NicknameExists("Niccolò", out error));
+            Assert.False(membership.NicknameExists("Niccolà", out error));
             var again = membership.CreateAccountWS(new InputParametersAccount { player = player }, out error);
             Assert.Equal(CreateAccountStatus.Error, again.Status);
             Assert.NotEmpty(again.Message);

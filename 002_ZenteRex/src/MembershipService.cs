@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -147,10 +148,11 @@ namespace ZenteRex
 
             try
             {
-                string inputDataJson = JsonConvert.SerializeObject(inputData);
-                // Replaces every "null" text, not just null values, so any string containing
-                // "null" is changed as well.
-                inputDataJson = inputDataJson.Replace("null", "\"\"");
+                // Every null value goes as an empty string; text that contains "null" stays as it is.
+                JObject inputDataToken = JObject.FromObject(inputData);
+                foreach (JValue nullValue in inputDataToken.Descendants().OfType<JValue>().Where(v => v.Type == JTokenType.Null).ToList())
+                    nullValue.Value = "";
+                string inputDataJson = inputDataToken.ToString(Formatting.None);
 
                 string jsonRes = SendPost(MembershipUrl.CreateAccount, inputDataJson, out errorMessage);
 
@@ -175,8 +177,7 @@ namespace ZenteRex
 
 
         /// <summary>
-        /// Returns null on any failure; errors raised inside the try do not set errorMessage, so
-        /// check for null too.
+        /// Returns null on any failure, with errorMessage set.
         /// </summary>
         public List<Province> GetProvinces(string countryName, int type, out string errorMessage)
         {
@@ -203,7 +204,7 @@ namespace ZenteRex
             }
             catch (Exception ex)
             {
-                var messageEx = ex.Message;
+                errorMessage = ex.Message;
                 return null;
             }
         }
@@ -235,7 +236,7 @@ namespace ZenteRex
             }
             catch (Exception ex)
             {
-                var messageEx = ex.Message;
+                errorMessage = ex.Message;
                 return null;
             }
         }
@@ -300,19 +301,20 @@ namespace ZenteRex
                 // Depends on GetAuthorization having run; otherwise the header is empty.
                 request.Headers.Add("Authorization", _authorizationToken);
 
-                // ASCII encoding turns non-ASCII characters, such as accented names, into '?'.
-                byte[] byte1 = new ASCIIEncoding().GetBytes(dataToSend);
+                // UTF-8, so that accented names reach the service as they are.
+                byte[] byte1 = new UTF8Encoding().GetBytes(dataToSend);
 
                 Stream newStream = request.GetRequestStream();
                 newStream.Write(byte1, 0, byte1.Length);
                 newStream.Close();
 
-                System.Net.HttpWebResponse resp = request.GetResponse() as System.Net.HttpWebResponse;
-
-                StreamReader streamReader = new StreamReader(resp.GetResponseStream());
-                string json = streamReader.ReadToEnd();
-                errorMessage = String.Empty;
-                return json;
+                using (System.Net.HttpWebResponse resp = request.GetResponse() as System.Net.HttpWebResponse)
+                using (StreamReader streamReader = new StreamReader(resp.GetResponseStream()))
+                {
+                    string json = streamReader.ReadToEnd();
+                    errorMessage = String.Empty;
+                    return json;
+                }
             }
             catch (Exception ex)
             {
