@@ -118,7 +118,7 @@ namespace ZenteRex
         /// </summary>
         [DataMember(Name = "RulesAcceptanceDate")]
         public string RulesAcceptedDate
-        { get { return MilliTimeStamp(DateTime.Now); } set {} }
+        { get { return MilliTimeStamp(DateTime.UtcNow); } set {} }
 
         [DataMember(Name = "PrivacyAccepted")]
         public bool PrivacyAccepted { get; set; }
@@ -132,7 +132,7 @@ namespace ZenteRex
         /// </summary>
         [DataMember(Name = "TermsAndConditionsAcceptanceDate")]
         public string TermsAndConditionsAcceptedDate
-        { get { return MilliTimeStamp(DateTime.Now); } set { } }
+        { get { return MilliTimeStamp(DateTime.UtcNow); } set { } }
 
         [DataMember(Name = "Username")]
         public string UserName { get; set; }
@@ -208,10 +208,10 @@ namespace ZenteRex
               + "\"Username\" : \"mrossi82\", "
               + "\"ZIPCode\" : \"00000\", "
               + "\"RulesAccepted\" : \"true\", "
-              + "\"RulesAcceptedDate\" : \"" +DateTime.Now.ToString("dd/MM/yyyy") + "\", "
+              + "\"RulesAcceptanceDate\" : \"" +DateTime.Now.ToString("dd/MM/yyyy") + "\", "
               + "\"PrivacyAccepted\" : \"true\", "
               + "\"TermsAndConditionsAccepted\" : \"true\", "
-              + "\"TermsAndConditionsAccepteDate\" : \"" + DateTime.Now.ToString("dd/MM/yyyy") + "\", "
+              + "\"TermsAndConditionsAcceptanceDate\" : \"" + DateTime.Now.ToString("dd/MM/yyyy") + "\", "
               + "\"DocumentType\" : \"Patente\" }";
         }
 
