@@ -20,31 +20,4 @@ namespace ZenteRex
         public static string Brand = "http://poker.cardroom.example/membership.svc/GetUrlsForService?serviceCode=Poker&client=mobile";
         public const string Logo = "l.ashx?u=res/logo.png";
     }
-
-    /// <summary>
-    /// Has three document kinds plus Undefined, while GetDocumentDataType lists six labels, so list
-    /// index does not map onto these values.
-    /// </summary>
-    public enum IdentificationDocumentType
-    {
-        Undefined = 0,
-        DriverLicence = 1,
-        Passport = 2,
-        ID = 3
-    }
-
-    /// <summary>
-    /// Values 1 to 6 follow the order of the GetDocumentEmitter labels. For example, "Prefettura"
-    /// at index 3 matches Prefecture, which is 4.
-    /// </summary>
-    public enum IdentificationDocumentEmitter
-    {
-        Undefined = 0,
-        RegistryOffice = 1,
-        MinistryOfTransport = 2,
-        RoadTrafficOffice = 3,
-        Prefecture = 4,
-        PoliceHeadquarters = 5,
-        Other = 6
-    }
 }
