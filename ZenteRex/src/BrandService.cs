@@ -64,12 +64,12 @@ namespace ZenteRex
 
             request.ContentType = "application/x-www-form-urlencoded";
 
-            using (HttpWebResponse response2 = request.GetResponse() as HttpWebResponse)
+            using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
             {
-                if (response2.StatusCode != HttpStatusCode.OK)
-                    throw new Exception(String.Format("The request did not complete successfully and returned status code {0}", response2.StatusCode));
+                if (response.StatusCode != HttpStatusCode.OK)
+                    throw new Exception(String.Format("The request did not complete successfully and returned status code {0}", response.StatusCode));
 
-                using (StreamReader reader = new StreamReader(response2.GetResponseStream()))
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
                     responseString = reader.ReadToEnd();
                 }

@@ -90,14 +90,14 @@ namespace ZenteRex
             {
                 Dictionary<string, string> toSend = new Dictionary<string, string>();
                 toSend.Add("username", username);
-                string ssnJson = JsonConvert.SerializeObject(toSend);
-                string ssnJsonRes = SendPost(MembershipUrl.UsernameExists, ssnJson, out errorMessage);
+                string requestJson = JsonConvert.SerializeObject(toSend);
+                string jsonRes = SendPost(MembershipUrl.UsernameExists, requestJson, out errorMessage);
 
                 if (!string.IsNullOrEmpty(errorMessage))
                     return true; //we can't continue if we can't get further
 
                 // The service body is a bare JSON true or false.
-                return JsonConvert.DeserializeObject<bool>(ssnJsonRes);
+                return JsonConvert.DeserializeObject<bool>(jsonRes);
             }
             catch (Exception ex)
             {
@@ -120,13 +120,13 @@ namespace ZenteRex
             {
                 Dictionary<string, string> toSend = new Dictionary<string, string>();
                 toSend.Add("nickname", nickname);
-                string ssnJson = JsonConvert.SerializeObject(toSend);
-                string ssnJsonRes = SendPost(MembershipUrl.NicknameExists, ssnJson, out errorMessage);
+                string requestJson = JsonConvert.SerializeObject(toSend);
+                string jsonRes = SendPost(MembershipUrl.NicknameExists, requestJson, out errorMessage);
 
                 if (!string.IsNullOrEmpty(errorMessage))
                     return true; //we can't continue if we can't get further
 
-                return JsonConvert.DeserializeObject<bool>(ssnJsonRes);
+                return JsonConvert.DeserializeObject<bool>(jsonRes);
             }
             catch (Exception ex)
             {
@@ -192,15 +192,14 @@ namespace ZenteRex
                 toSend.Add("countryName", countryName);
                 toSend.Add("culture", culture);
                 toSend.Add("type", type.ToString());
-                string ssnJson = JsonConvert.SerializeObject(toSend);
-                string ssnJsonRes = SendPost(MembershipUrl.GetProvinces, ssnJson, out errorMessage);
+                string requestJson = JsonConvert.SerializeObject(toSend);
+                string jsonRes = SendPost(MembershipUrl.GetProvinces, requestJson, out errorMessage);
 
                 if (!string.IsNullOrEmpty(errorMessage))
                     return null; //we can't continue if we can't get further
 
                 // Json.NET matches the DataMember names of Province.
-                var provinces = JsonConvert.DeserializeObject<List<Province>>(ssnJsonRes);
-                return provinces;
+                return JsonConvert.DeserializeObject<List<Province>>(jsonRes);
             }
             catch (Exception ex)
             {
@@ -225,14 +224,13 @@ namespace ZenteRex
                 toSend.Add("provinceName", provinceName);
                 toSend.Add("culture", culture);
                 toSend.Add("type", type.ToString());
-                string ssnJson = JsonConvert.SerializeObject(toSend);
-                string ssnJsonRes = SendPost(MembershipUrl.GetCities, ssnJson, out errorMessage);
+                string requestJson = JsonConvert.SerializeObject(toSend);
+                string jsonRes = SendPost(MembershipUrl.GetCities, requestJson, out errorMessage);
 
                 if (!string.IsNullOrEmpty(errorMessage))
                     return null; //we can't continue if we can't get further
 
-                var cities = JsonConvert.DeserializeObject<List<City>>(ssnJsonRes);
-                return cities;
+                return JsonConvert.DeserializeObject<List<City>>(jsonRes);
             }
             catch (Exception ex)
             {
@@ -251,7 +249,7 @@ namespace ZenteRex
 
             if (!String.IsNullOrEmpty(_authorizationToken) && elapsed.TotalSeconds < authExpiredTime)
             {
-                errorMessage = string.Empty; ;
+                errorMessage = string.Empty;
                 return;
             }
             try
@@ -302,10 +300,10 @@ namespace ZenteRex
                 request.Headers.Add("Authorization", _authorizationToken);
 
                 // UTF-8, so that accented names reach the service as they are.
-                byte[] byte1 = new UTF8Encoding().GetBytes(dataToSend);
+                byte[] bytes = new UTF8Encoding().GetBytes(dataToSend);
 
                 Stream newStream = request.GetRequestStream();
-                newStream.Write(byte1, 0, byte1.Length);
+                newStream.Write(bytes, 0, bytes.Length);
                 newStream.Close();
 
                 using (System.Net.HttpWebResponse resp = request.GetResponse() as System.Net.HttpWebResponse)

@@ -15,14 +15,14 @@ namespace ZenteRex
             Dictionary<string, SampleBrand> sampleBrands = new Dictionary<string, SampleBrand>();
             // CreateDirectory does nothing if the folder exists, so calling this again is
             // harmless.
-            DirectoryInfo dictionaryInfo = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), "Brands"));
+            DirectoryInfo directoryInfo = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), "Brands"));
 
             // Keys must be unique, since Dictionary.Add throws on a duplicate. Every URL needs
             // "www" and ".it" for CleanUrl to work.
             sampleBrands.Add("MGS0021",
                 new SampleBrand
                 {
-                    FileName = Path.Combine(dictionaryInfo.FullName , "MGS0021.jpg"),
+                    FileName = Path.Combine(directoryInfo.FullName , "MGS0021.jpg"),
                     Url = @"http:\\www.brandone.it.example\"
                 });
 
@@ -31,7 +31,7 @@ namespace ZenteRex
             sampleBrands.Add("MGS0050",
                 new SampleBrand
                 {
-                    FileName = Path.Combine(dictionaryInfo.FullName , "MGS0050.jpg"),
+                    FileName = Path.Combine(directoryInfo.FullName , "MGS0050.jpg"),
                     Url = @"http:\\www.online.brandtwo.it.example\"
                 });
             
@@ -39,7 +39,7 @@ namespace ZenteRex
             sampleBrands.Add("MGS0123",
                 new SampleBrand
                 {
-                    FileName = Path.Combine(dictionaryInfo.FullName , "MGS0123.jpg"),
+                    FileName = Path.Combine(directoryInfo.FullName , "MGS0123.jpg"),
                     Url = @"http:\\www.brandthree.it.example\"
                 });
             
@@ -47,7 +47,7 @@ namespace ZenteRex
             sampleBrands.Add("MGS0155",
                 new SampleBrand
                 {
-                    FileName = Path.Combine(dictionaryInfo.FullName , "MGS0155.jpg"),
+                    FileName = Path.Combine(directoryInfo.FullName , "MGS0155.jpg"),
                     Url = @"http:\\www.brandfour.it.example\"
                 });
             
@@ -55,7 +55,7 @@ namespace ZenteRex
             sampleBrands.Add("VALRATIA",
                 new SampleBrand
                 {
-                    FileName = Path.Combine( dictionaryInfo.FullName , "VALRATIA.jpg"),
+                    FileName = Path.Combine( directoryInfo.FullName , "VALRATIA.jpg"),
                     Url = @"http:\\www.brandfive.it.example\"
                 });
             
@@ -63,7 +63,7 @@ namespace ZenteRex
             sampleBrands.Add("EVRITRA",
                 new SampleBrand
                 {
-                    FileName = Path.Combine(dictionaryInfo.FullName , "EVRITRA.jpg"),
+                    FileName = Path.Combine(directoryInfo.FullName , "EVRITRA.jpg"),
                     Url = @"http:\\www.brandsix.it.example\"
                 });
             
@@ -71,7 +71,7 @@ namespace ZenteRex
             sampleBrands.Add("MGS0128",
                 new SampleBrand
                 {
-                    FileName = Path.Combine(dictionaryInfo.FullName , "MGS0128.jpg"),
+                    FileName = Path.Combine(directoryInfo.FullName , "MGS0128.jpg"),
                     Url = @"http:\\www.brandseven.it.example\"
                 });
             
@@ -79,7 +79,7 @@ namespace ZenteRex
             sampleBrands.Add("TALBEVEX",
                 new SampleBrand
                 {
-                    FileName = Path.Combine(dictionaryInfo.FullName , "TALBEVEX.jpg"),
+                    FileName = Path.Combine(directoryInfo.FullName , "TALBEVEX.jpg"),
                     Url = @"http:\\www.brandeight.it.example\"
                 });
 
