@@ -222,11 +222,11 @@ namespace CalneFen
             if (_lobbyConnection != null && !_lobbyConnection.IsConnected())
             {
                 StartCountDown();
-                username = intent?.GetStringExtra("username");
-                siteCode = intent?.GetStringExtra("siteCode");
-                concessionId = intent?.GetStringExtra("concessionId");
-                VersionName = intent?.GetStringExtra("versionName");
-                isFastLogin = intent?.GetBooleanExtra("MyFastLogin", false) ?? false;
+                username = intent?.GetStringExtra(ConnectionString.Username);
+                siteCode = intent?.GetStringExtra(ConnectionString.SiteCode);
+                concessionId = intent?.GetStringExtra(ConnectionString.ConcessionId);
+                VersionName = intent?.GetStringExtra(ConnectionString.VersionName);
+                isFastLogin = intent?.GetBooleanExtra(ConnectionString.MyFastLogin, false) ?? false;
                 // The connect and login run on a background task so that OnStartCommand returns at
                 // once.
                 taskConnection = new Task(() =>
@@ -440,7 +440,7 @@ namespace CalneFen
             {
                 // The lobby ping starts 1 s after login and then repeats every 7 s. Each ping also
                 // runs CheckConnection, which is what drives the 14 second staleness check.
-                _timerPing = new System.Threading.Timer(SendPing, null, 1000, 7 * seconds);
+                _timerPing = new System.Threading.Timer(SendPing, null, seconds, 7 * seconds);
             }
         }
         public void StopPing()
@@ -516,8 +516,7 @@ namespace CalneFen
         // The state object is the table id given to the timer in StartTablePing.
         private void SendTablePing(object state)
         {
-            var s = (string)state;
-            GetTablePing(s);
+            GetTablePing((string)state);
         }
 
         private void HandleProcessReceived()
@@ -613,7 +612,7 @@ namespace CalneFen
                             CashTableAction?.Invoke(processor.cashTableList);
                             // The null argument tells subscribers to refresh every cash table
                             // rather than a single one.
-                            RefreshCashTableInfoAction?.Invoke((CashTable)null);
+                            RefreshCashTableInfoAction?.Invoke(null);
                         }
                         else
                         {
@@ -730,9 +729,9 @@ namespace CalneFen
                         TournamentTablesAction?.Invoke(tournamentTablesEnet);
                         break;
                     case LobbyConstants.PLAYER_INFO:
-                        var q = LobbyParser.PlayerInfoEnet(body);
-                        processor.RefreshPlayerInfo(q);
-                        PlayerInfoAction?.Invoke(q);
+                        var playerInfo = LobbyParser.PlayerInfoEnet(body);
+                        processor.RefreshPlayerInfo(playerInfo);
+                        PlayerInfoAction?.Invoke(playerInfo);
                         break;
                     case LobbyConstants.POPUP_MESSAGE:
                         var popup = Newtonsoft.Json.JsonConvert.DeserializeObject<PopupMessageEnet>(body);
@@ -769,8 +768,8 @@ namespace CalneFen
                         ClientValidationAction?.Invoke(tableStateEnet);
                         break;
                     case LobbyConstants.PLAYER_REPLY:
-                        var PlayerRepl = LobbyParser.PlayerReply(body);
-                        PlayerReplyAction?.Invoke(PlayerRepl);
+                        var playerReply = LobbyParser.PlayerReply(body);
+                        PlayerReplyAction?.Invoke(playerReply);
                         break;
                     case LobbyConstants.TABLE_HOLECARDS:
                         var tableHolecards = Newtonsoft.Json.JsonConvert.DeserializeObject<TableHolecards>(body);
@@ -912,12 +911,12 @@ namespace CalneFen
                         TableClosedAction?.Invoke(tc);
                         break;
                     case LobbyConstants.ADMIN_CHAT_MESSAGE:
-                        var tm2 = Newtonsoft.Json.JsonConvert.DeserializeObject<ChatMessageArgs>(body);
-                        AdminChatMessageAction?.Invoke(tm2);
+                        var adminChatMessage = Newtonsoft.Json.JsonConvert.DeserializeObject<ChatMessageArgs>(body);
+                        AdminChatMessageAction?.Invoke(adminChatMessage);
                         break;
                     case LobbyConstants.PLAYER_SITOUT_CHANGE:
-                        var se2 = LobbyParser.SeatTakenInfoEnet(body);
-                        PlayerSitOutChangeAction?.Invoke(se2);
+                        var sitOutChange = LobbyParser.SeatTakenInfoEnet(body);
+                        PlayerSitOutChangeAction?.Invoke(sitOutChange);
                         break;
                     case LobbyConstants.CLIENT_FOCUS:
                         var cf = LobbyParser.ClientFocusInfoEnet(body);
@@ -938,8 +937,8 @@ namespace CalneFen
                         SetAamsIdAction?.Invoke(aams);
                         break;
                     case LobbyConstants.BLIND_LEVEL_INFO:
-                        var aamsInfod = Newtonsoft.Json.JsonConvert.DeserializeObject<BlindLevelInfoArgs>(body);
-                        BlindLevelInfoAction?.Invoke(aamsInfod);
+                        var blindLevelInfo = Newtonsoft.Json.JsonConvert.DeserializeObject<BlindLevelInfoArgs>(body);
+                        BlindLevelInfoAction?.Invoke(blindLevelInfo);
                         break;
                     default:
                         // Known actions that are deliberately not dispatched are not logged. Only
@@ -1515,7 +1514,7 @@ namespace CalneFen
 
         public async Task ReconnectClient(string msg)
         {
-            Android.Util.Log.Debug("ActionBarActivity", "ReconnectClient " + msg + " " + DateTime.Now.ToString("yy-MM-dd mm:ss "));
+            Android.Util.Log.Debug("BindingLobbyService", "ReconnectClient " + msg + " " + DateTime.Now.ToString("yy-MM-dd mm:ss "));
             // A reconnect that is already under way makes further calls return at once, so two
             // reconnects never overlap.
             if (IsDisconnecting())
@@ -1540,7 +1539,7 @@ namespace CalneFen
             }
             catch (Exception ex)
             {
-                Log.Debug("BindingLobbyService", DateTime.Now.ToString("yy-MM-dd mm:ss ") + "ReconnectClient " + ex.Message); ;
+                Log.Debug("BindingLobbyService", DateTime.Now.ToString("yy-MM-dd mm:ss ") + "ReconnectClient " + ex.Message);
             }
         }
 
@@ -1572,12 +1571,12 @@ namespace CalneFen
             // stopped.
             if (_lobbyConnection != null && _lobbyConnection._connectionClient != null)
             {
-                Log.Debug("BindyLobbyService", DateTime.Now.ToString("yy-MM-dd mm:ss ") + "Disconnect");
+                Log.Debug("BindingLobbyService", DateTime.Now.ToString("yy-MM-dd mm:ss ") + "Disconnect");
                 SendDispose();
                 StopConnection();
             }
             else
-                Log.Debug("BindyLobbyService", DateTime.Now.ToString("yy-MM-dd mm:ss ") + "NOT Disconnect");
+                Log.Debug("BindingLobbyService", DateTime.Now.ToString("yy-MM-dd mm:ss ") + "NOT Disconnect");
         }
         // Stops the current connection and then logs in again on the calling thread with the saved
         // credentials.
