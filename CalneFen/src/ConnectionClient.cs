@@ -40,8 +40,7 @@ namespace CalneFen
         }
         private string GetFullServiceAddress(string relativeAddress)
         {
-            string fullAddress = string.Format(@"net.tcp://{0}:{1}/{2}", _hostName, _port, relativeAddress);
-            return fullAddress;
+            return string.Format(@"net.tcp://{0}:{1}/{2}", _hostName, _port, relativeAddress);
         }
 
         public void Connect(string serviceAddress, bool upgrade)

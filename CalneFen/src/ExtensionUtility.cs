@@ -40,13 +40,12 @@ namespace CalneFen
     {
         public static string RmvExternalGraph(this string json)
         {
-            json = (json).Substring(json.IndexOf("{") + 1);
+            json = json.Substring(json.IndexOf("{") + 1);
             json = json.Substring(0, json.LastIndexOf("}"));
             return json;
         }
         public static string Serialize(this Dictionary<string, string> dic)
         {
-            var stringSerialize = JsonConvert.SerializeObject(dic).RmvExternalGraph();
             return JsonConvert.SerializeObject(dic).RmvExternalGraph();
         }
         public static void AddVar<T>(this Dictionary<string, string> dic, T item) where T : class

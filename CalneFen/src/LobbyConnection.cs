@@ -56,8 +56,7 @@ namespace CalneFen
 
             try
             {
-                var messageHeader = new Dictionary<String, Object>();
-                messageHeader = JsonConvert.DeserializeObject<Dictionary<String, Object>>(e.Message);
+                var messageHeader = JsonConvert.DeserializeObject<Dictionary<String, Object>>(e.Message);
                 var header = JsonConvert.DeserializeObject<Dictionary<String, String>>(messageHeader["Header"].ToString());
                 var action = header["Action"];
                 var body = messageHeader["Body"].ToString();
@@ -72,7 +71,7 @@ namespace CalneFen
 
         void _connection_Disconnected(object sender, EventArgs e)
         {
-            Android.Util.Log.Verbose(CLASSNAME, string.Format("LobbyConnector._connection_Disconnected: Handle server disconnection"));
+            Android.Util.Log.Verbose(CLASSNAME, "LobbyConnector._connection_Disconnected: Handle server disconnection");
         }
 
         public void SendMessage(string action)

@@ -33,64 +33,55 @@ namespace CalneFen
         public static TablePlayersEnet TablePlayers(string json)
         {
             json = RemoveGraph(json);
-            TablePlayersEnet cashTableArg = JsonConvert.DeserializeObject<TablePlayersEnet>(json);
-            return cashTableArg;
+            return JsonConvert.DeserializeObject<TablePlayersEnet>(json);
         }
 
         public static TournamentInfoEnet TournamentInfo(string json)
         {
             json = RemoveGraph(json);
-            TournamentInfoEnet cashTableArg = JsonConvert.DeserializeObject<TournamentInfoEnet>(json, new IsoDateTimeConverter());
-            return cashTableArg;
+            return JsonConvert.DeserializeObject<TournamentInfoEnet>(json, new IsoDateTimeConverter());
         }
 
         public static TourRegistrationInfoEnet TourRegistrationInfo(string json)
         {
             json = RemoveGraph(json);
-            TourRegistrationInfoEnet cashTableArg = JsonConvert.DeserializeObject<TourRegistrationInfoEnet>(json);
-            return cashTableArg;
+            return JsonConvert.DeserializeObject<TourRegistrationInfoEnet>(json);
         }
 
         public static PlayerInfoEnet PlayerInfoEnet(string json)
         {
             json = RemoveGraph(json);
-            PlayerInfoEnet cashTableArg = JsonConvert.DeserializeObject<PlayerInfoEnet>(json);
-            return cashTableArg;
+            return JsonConvert.DeserializeObject<PlayerInfoEnet>(json);
         }
 
         public static TableStateInfoEnet TableStateInfoEnet(string json)
         {
             json = RemoveGraph(json);
-            TableStateInfoEnet cashTableArg = JsonConvert.DeserializeObject<TableStateInfoEnet>(json);
-            return cashTableArg;
+            return JsonConvert.DeserializeObject<TableStateInfoEnet>(json);
         }
 
         public static ClientCashBuyInInfo ClientCashBuyInInfo(string json)
         {
             json = RemoveGraph(json);
-            ClientCashBuyInInfo cashTableArg = JsonConvert.DeserializeObject<ClientCashBuyInInfo>(json);
-            return cashTableArg;
+            return JsonConvert.DeserializeObject<ClientCashBuyInInfo>(json);
         }
 
         public static SeatTakenInfoEnet SeatTakenInfoEnet(string json)
         {
             json = RemoveGraph(json);
-            var cashTableArg = JsonConvert.DeserializeObject<SeatTakenInfoEnet>(json);
-            return cashTableArg;
+            return JsonConvert.DeserializeObject<SeatTakenInfoEnet>(json);
         }
 
         public static PlayerReply PlayerReply(string json)
         {
             json = RemoveGraph(json);
-            PlayerReply cashTableArg = JsonConvert.DeserializeObject<PlayerReply>(json);
-            return cashTableArg;
+            return JsonConvert.DeserializeObject<PlayerReply>(json);
         }
 
         public static ClientFocusInfoEnet ClientFocusInfoEnet(string json)
         {
             json = RemoveGraph(json);
-            ClientFocusInfoEnet cashTableArg = JsonConvert.DeserializeObject<ClientFocusInfoEnet>(json);
-            return cashTableArg;
+            return JsonConvert.DeserializeObject<ClientFocusInfoEnet>(json);
         }
 
         /// <summary>

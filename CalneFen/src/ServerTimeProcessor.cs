@@ -10,18 +10,18 @@ namespace CalneFen
     /// </summary>
     public class ServerTimeProcessor : MessageProcessorBase
     {
-        private EventHandler<ServerTimeEventArgs> _serverTimeArgs;
+        private EventHandler<ServerTimeEventArgs> _serverTimeHandler;
 
-        public ServerTimeProcessor(EventHandler<ServerTimeEventArgs> serverTimeArgs)
+        public ServerTimeProcessor(EventHandler<ServerTimeEventArgs> serverTimeHandler)
         {
-            _serverTimeArgs = serverTimeArgs;
+            _serverTimeHandler = serverTimeHandler;
         }
 
         protected override void ProcessInternal(List<Object> message)
         {
             var args = new ServerTimeEventArgs();
             args.lobbyInfoEnet = message.OfType<LobbyInfoEnet>().First();
-            _serverTimeArgs?.Invoke(this, args);
+            _serverTimeHandler?.Invoke(this, args);
         }
     }
 }
