@@ -51,8 +51,7 @@ namespace CalneFen
         public static void AddVar<T>(this Dictionary<string, string> dic, T item) where T : class
         {
             var prop = typeof(T).GetProperties()[0];
-            var propertyName = prop.Name;
-            dic.Add(propertyName, prop.GetValue(item)?.ToString());
+            dic.Add(prop.Name, prop.GetValue(item)?.ToString());
         }
         public static String ToDescription(this CashGameType val)
         {
